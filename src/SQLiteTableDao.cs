@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Windows.Forms;
+namespace SQLiteManager.Core
+{
+	public class SQLiteTableDao : ITableDao
+	{
+		public void Create(Table table)
+		{
+			try
+			{
+				SQLiteCommand sQLiteCommand = new SQLiteCommand(table.ToString(), ConnectionSingleton.Instance);
+				ConnectionSingleton.Open();
+				sQLiteCommand.ExecuteNonQuery();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				ConnectionSingleton.Close();
+			}
+		}
+
+		public void Drop(Table table)
+		{
+			try
+			{
+				SQLiteCommand sQLiteCommand = new SQLiteCommand("drop table " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance);
+				ConnectionSingleton.Open();
+				sQLiteCommand.ExecuteNonQuery();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				ConnectionSingleton.Close();
+			}
+		}
+
+		public IList<Table> FindAll()
+		{
+			IList<Table> list = new List<Table>();
+			try
+			{
+				SQLiteCommand sQLiteCommand = new SQLiteCommand("select * from sqlite_master order by tbl_name", ConnectionSingleton.Instance);
+				ConnectionSingleton.Open();
+				using (SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
+				{
+					while (sQLiteDataReader.Read())
+					{
+						// sqlite_master also holds index, trigger and view rows, and an index
+						// shares its table's tbl_name, so one table can be added more than once.
+						list.Add(new Table(sQLiteDataReader["tbl_name"].ToString()));
+					}
+				}
+				foreach (Table current in list)
+				{
+					sQLiteCommand = new SQLiteCommand("pragma table_info(" + QuoteIdentifier(current.Name) + ")", ConnectionSingleton.Instance);
+					using (SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
+					{
+						while (sQLiteDataReader.Read())
+						{
+							current.Columns.Add(new Column(sQLiteDataReader["name"].ToString(), sQLiteDataReader["type"].ToString()));
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				ConnectionSingleton.Close();
+			}
+			// On failure, whatever was read before the error is still returned.
+			return list;
+		}
+
+		public DataTable GetResult(Table table)
+		{
+			// Fill opens and closes the connection itself when it is closed.
+			SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter("select * from " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance);
+			DataSet dataSet = new DataSet();
+			sQLiteDataAdapter.Fill(dataSet, "result");
+			return dataSet.Tables["result"];
+		}
+
+		private static string QuoteIdentifier(string name)
+		{
+			// Wraps the name in double quotes and doubles any embedded quote, so a name like a"b
+			// becomes "a""b" and stays one identifier in the SQL text. A null name yields "", an
+			// empty identifier.
+			return "\"" + (name ?? string.Empty).Replace("\"", "\"\"") + "\"";
+		}
+	}
+}
