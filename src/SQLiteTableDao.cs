@@ -92,7 +92,7 @@ namespace SQLiteManager.Core
 			return dataSet.Tables["result"];
 		}
 
-		private static string QuoteIdentifier(string name)
+		internal static string QuoteIdentifier(string name)
 		{
 			// Wraps the name in double quotes and doubles any embedded quote, so a name like a"b
 			// becomes "a""b" and stays one identifier in the SQL text. A null name yields "", an
