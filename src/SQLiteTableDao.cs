@@ -54,9 +54,10 @@ namespace SQLiteManager.Core
 				{
 					while (sQLiteDataReader.Read())
 					{
-						// sqlite_master also holds index, trigger and view rows, and an index
-						// shares its table's tbl_name, so one table can be added more than once.
-						list.Add(new Table(sQLiteDataReader["tbl_name"].ToString()));
+						if (sQLiteDataReader["type"].ToString() == "table")
+						{
+							list.Add(new Table(sQLiteDataReader["tbl_name"].ToString()));
+						}
 					}
 				}
 				foreach (Table current in list)

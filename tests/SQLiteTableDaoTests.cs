@@ -49,6 +49,13 @@ namespace SQLiteManager.Tests
 		}
 
 		[Fact]
+		public void FindAllListsIndexedTableOnce()
+		{
+			Execute("create table people (id integer, name text unique); create index people_id on people (id)");
+			Assert.Equal("people: id INTEGER, name TEXT", Tables());
+		}
+
+		[Fact]
 		public void GetResult()
 		{
 			Execute("create table people (id integer, name text); insert into people values (?, ?), (?, ?)", 1, "Ann", 2, "Bob");
