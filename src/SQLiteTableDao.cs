@@ -11,9 +11,11 @@ namespace SQLiteManager.Core
 		{
 			try
 			{
-				SQLiteCommand sQLiteCommand = new SQLiteCommand(table.ToString(), ConnectionSingleton.Instance);
-				ConnectionSingleton.Open();
-				sQLiteCommand.ExecuteNonQuery();
+				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(table.ToString(), ConnectionSingleton.Instance))
+				{
+					ConnectionSingleton.Open();
+					sQLiteCommand.ExecuteNonQuery();
+				}
 			}
 			catch (Exception ex)
 			{
@@ -29,9 +31,11 @@ namespace SQLiteManager.Core
 		{
 			try
 			{
-				SQLiteCommand sQLiteCommand = new SQLiteCommand("drop table " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance);
-				ConnectionSingleton.Open();
-				sQLiteCommand.ExecuteNonQuery();
+				using (SQLiteCommand sQLiteCommand = new SQLiteCommand("drop table " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance))
+				{
+					ConnectionSingleton.Open();
+					sQLiteCommand.ExecuteNonQuery();
+				}
 			}
 			catch (Exception ex)
 			{
@@ -48,8 +52,8 @@ namespace SQLiteManager.Core
 			IList<Table> list = new List<Table>();
 			try
 			{
-				SQLiteCommand sQLiteCommand = new SQLiteCommand("select * from sqlite_master order by tbl_name", ConnectionSingleton.Instance);
 				ConnectionSingleton.Open();
+				using (SQLiteCommand sQLiteCommand = new SQLiteCommand("select * from sqlite_master order by tbl_name", ConnectionSingleton.Instance))
 				using (SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
 				{
 					while (sQLiteDataReader.Read())
@@ -62,7 +66,7 @@ namespace SQLiteManager.Core
 				}
 				foreach (Table current in list)
 				{
-					sQLiteCommand = new SQLiteCommand("pragma table_info(" + QuoteIdentifier(current.Name) + ")", ConnectionSingleton.Instance);
+					using (SQLiteCommand sQLiteCommand = new SQLiteCommand("pragma table_info(" + QuoteIdentifier(current.Name) + ")", ConnectionSingleton.Instance))
 					using (SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
 					{
 						while (sQLiteDataReader.Read())
@@ -87,10 +91,12 @@ namespace SQLiteManager.Core
 		public DataTable GetResult(Table table)
 		{
 			// Fill opens and closes the connection itself when it is closed.
-			SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter("select * from " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance);
-			DataSet dataSet = new DataSet();
-			sQLiteDataAdapter.Fill(dataSet, "result");
-			return dataSet.Tables["result"];
+			using (SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter("select * from " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance))
+			{
+				DataSet dataSet = new DataSet();
+				sQLiteDataAdapter.Fill(dataSet, "result");
+				return dataSet.Tables["result"];
+			}
 		}
 
 		internal static string QuoteIdentifier(string name)

@@ -44,15 +44,8 @@ namespace SQLiteManager.Tests
 		[Fact]
 		public void FindAll()
 		{
-			Execute("create table people (id integer, name text); create table cars (plate varchar(9))");
+			Execute("create table people (id integer, name text unique); create index people_id on people (id); create view names as select name from people; create table cars (plate varchar(9))");
 			Assert.Equal("cars: plate varchar(9); people: id INTEGER, name TEXT", Tables());
-		}
-
-		[Fact]
-		public void FindAllListsIndexedTableOnce()
-		{
-			Execute("create table people (id integer, name text unique); create index people_id on people (id)");
-			Assert.Equal("people: id INTEGER, name TEXT", Tables());
 		}
 
 		[Fact]
