@@ -16,13 +16,15 @@ namespace SQLiteManager.Tests
 
 		private static void Execute(string sql, params object[] values)
 		{
-			SQLiteCommand sQLiteCommand = new SQLiteCommand(sql, ConnectionSingleton.Instance);
-			foreach (object value in values)
+			using (SQLiteCommand sQLiteCommand = new SQLiteCommand(sql, ConnectionSingleton.Instance))
 			{
-				sQLiteCommand.Parameters.Add(new SQLiteParameter { Value = value });
+				foreach (object value in values)
+				{
+					sQLiteCommand.Parameters.Add(new SQLiteParameter { Value = value });
+				}
+				ConnectionSingleton.Open();
+				sQLiteCommand.ExecuteNonQuery();
 			}
-			ConnectionSingleton.Open();
-			sQLiteCommand.ExecuteNonQuery();
 			ConnectionSingleton.Close();
 		}
 
