@@ -11,10 +11,10 @@ namespace SQLiteManager.Core
 		{
 			try
 			{
-				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(table.ToString(), ConnectionSingleton.Instance))
+				using (SQLiteCommand command = new SQLiteCommand(table.ToString(), ConnectionSingleton.Instance))
 				{
 					ConnectionSingleton.Open();
-					sQLiteCommand.ExecuteNonQuery();
+					command.ExecuteNonQuery();
 				}
 			}
 			catch (Exception ex)
@@ -31,10 +31,10 @@ namespace SQLiteManager.Core
 		{
 			try
 			{
-				using (SQLiteCommand sQLiteCommand = new SQLiteCommand("drop table " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance))
+				using (SQLiteCommand command = new SQLiteCommand("drop table " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance))
 				{
 					ConnectionSingleton.Open();
-					sQLiteCommand.ExecuteNonQuery();
+					command.ExecuteNonQuery();
 				}
 			}
 			catch (Exception ex)
@@ -53,25 +53,25 @@ namespace SQLiteManager.Core
 			try
 			{
 				ConnectionSingleton.Open();
-				using (SQLiteCommand sQLiteCommand = new SQLiteCommand("select * from sqlite_master order by tbl_name", ConnectionSingleton.Instance))
-				using (SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
+				using (SQLiteCommand command = new SQLiteCommand("select * from sqlite_master order by tbl_name", ConnectionSingleton.Instance))
+				using (SQLiteDataReader reader = command.ExecuteReader())
 				{
-					while (sQLiteDataReader.Read())
+					while (reader.Read())
 					{
-						if (sQLiteDataReader["type"].ToString() == "table")
+						if (reader["type"].ToString() == "table")
 						{
-							list.Add(new Table(sQLiteDataReader["tbl_name"].ToString()));
+							list.Add(new Table(reader["tbl_name"].ToString()));
 						}
 					}
 				}
 				foreach (Table current in list)
 				{
-					using (SQLiteCommand sQLiteCommand = new SQLiteCommand("pragma table_info(" + QuoteIdentifier(current.Name) + ")", ConnectionSingleton.Instance))
-					using (SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader())
+					using (SQLiteCommand command = new SQLiteCommand("pragma table_info(" + QuoteIdentifier(current.Name) + ")", ConnectionSingleton.Instance))
+					using (SQLiteDataReader reader = command.ExecuteReader())
 					{
-						while (sQLiteDataReader.Read())
+						while (reader.Read())
 						{
-							current.Columns.Add(new Column(sQLiteDataReader["name"].ToString(), sQLiteDataReader["type"].ToString()));
+							current.Columns.Add(new Column(reader["name"].ToString(), reader["type"].ToString()));
 						}
 					}
 				}
@@ -91,10 +91,10 @@ namespace SQLiteManager.Core
 		public DataTable GetResult(Table table)
 		{
 			// Fill opens and closes the connection itself when it is closed.
-			using (SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter("select * from " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance))
+			using (SQLiteDataAdapter adapter = new SQLiteDataAdapter("select * from " + QuoteIdentifier(table.Name), ConnectionSingleton.Instance))
 			{
 				DataSet dataSet = new DataSet();
-				sQLiteDataAdapter.Fill(dataSet, "result");
+				adapter.Fill(dataSet, "result");
 				return dataSet.Tables["result"];
 			}
 		}

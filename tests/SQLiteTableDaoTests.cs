@@ -16,14 +16,14 @@ namespace SQLiteManager.Tests
 
 		private static void Execute(string sql, params object[] values)
 		{
-			using (SQLiteCommand sQLiteCommand = new SQLiteCommand(sql, ConnectionSingleton.Instance))
+			using (SQLiteCommand command = new SQLiteCommand(sql, ConnectionSingleton.Instance))
 			{
 				foreach (object value in values)
 				{
-					sQLiteCommand.Parameters.Add(new SQLiteParameter { Value = value });
+					command.Parameters.Add(new SQLiteParameter { Value = value });
 				}
 				ConnectionSingleton.Open();
-				sQLiteCommand.ExecuteNonQuery();
+				command.ExecuteNonQuery();
 			}
 			ConnectionSingleton.Close();
 		}
