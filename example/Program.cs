@@ -15,9 +15,9 @@ namespace SQLiteManager.Example
 				table.Columns.Add(new Column(parts[0], parts[1]));
 			}
 			tableDao.Create(table);
-			foreach (Table current in tableDao.FindAll())
+			foreach (Table found in tableDao.FindAll())
 			{
-				Console.WriteLine(current + ": " + tableDao.GetResult(current).Rows.Count + " rows");
+				Console.WriteLine(found + ": " + tableDao.GetResult(found).Rows.Count + " rows");
 			}
 			tableDao.Drop(table);
 			Console.WriteLine(tableDao.FindAll().Count + " tables left");

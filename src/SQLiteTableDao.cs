@@ -49,7 +49,7 @@ namespace SQLiteManager.Core
 
 		public IList<Table> FindAll()
 		{
-			IList<Table> list = new List<Table>();
+			IList<Table> tables = new List<Table>();
 			try
 			{
 				ConnectionSingleton.Open();
@@ -60,18 +60,18 @@ namespace SQLiteManager.Core
 					{
 						if (reader["type"].ToString() == "table")
 						{
-							list.Add(new Table(reader["tbl_name"].ToString()));
+							tables.Add(new Table(reader["tbl_name"].ToString()));
 						}
 					}
 				}
-				foreach (Table current in list)
+				foreach (Table table in tables)
 				{
-					using (SQLiteCommand command = new SQLiteCommand("pragma table_info(" + QuoteIdentifier(current.Name) + ")", ConnectionSingleton.Instance))
+					using (SQLiteCommand command = new SQLiteCommand("pragma table_info(" + QuoteIdentifier(table.Name) + ")", ConnectionSingleton.Instance))
 					using (SQLiteDataReader reader = command.ExecuteReader())
 					{
 						while (reader.Read())
 						{
-							current.Columns.Add(new Column(reader["name"].ToString(), reader["type"].ToString()));
+							table.Columns.Add(new Column(reader["name"].ToString(), reader["type"].ToString()));
 						}
 					}
 				}
@@ -85,7 +85,7 @@ namespace SQLiteManager.Core
 				ConnectionSingleton.Close();
 			}
 			// On failure, whatever was read before the error is still returned.
-			return list;
+			return tables;
 		}
 
 		public DataTable GetResult(Table table)
